@@ -1,0 +1,5 @@
+// Message keys of the panels, sent through MessageManager.
+public enum PanelOp
+{
+    AniEndLoginAward
+}
