@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using Xunit;
 
 namespace ExcelOperation
@@ -42,6 +44,15 @@ namespace ExcelOperation
 			table.RemoveRow(0);
 			Assert.Equal(4, table.RowCount);
 			Assert.Equal("1", table.GetRow(0).GetColumn(0).columnData);
+		}
+
+		[Fact]
+		public void LoadClosesTheFileWhenItIsNoWorkbook()
+		{
+			string path = Path.GetTempFileName();
+			Assert.ThrowsAny<Exception>(() => ExcelLoad.Load(path));
+			File.Open(path, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
+			File.Delete(path);
 		}
 	}
 }

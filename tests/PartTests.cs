@@ -6,8 +6,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using Xunit;
 
-// The components as a scene joins them on the stand-in engine. Each test destroys what it made
-// and removes its listeners from the process-wide hub.
+// Each test destroys what it made and removes its listeners from the process-wide hub.
 public class PartTests : IDisposable
 {
     List<GameObject> made = new List<GameObject>();

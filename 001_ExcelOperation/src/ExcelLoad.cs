@@ -10,8 +10,8 @@ namespace ExcelOperation
 	{
 		public static ExcelTable Load(string path)
 		{
-			FileStream file = File.Open (path, FileMode.Open, FileAccess.Read);
-			IExcelDataReader excelReader = ExcelReaderFactory.CreateOpenXmlReader(file);
+			using FileStream file = File.Open (path, FileMode.Open, FileAccess.Read);
+			using IExcelDataReader excelReader = ExcelReaderFactory.CreateOpenXmlReader(file);
 
 			ExcelTable table = new ExcelTable ();
 
@@ -34,8 +34,6 @@ namespace ExcelOperation
 				}
 			}
 			while(excelReader.NextResult());
-
-			file.Dispose ();
 
 			return table;
 		}

@@ -8,7 +8,7 @@ using System.Text;
 
 namespace Excel
 {
-	public interface IExcelDataReader
+	public interface IExcelDataReader : IDisposable
 	{
 		int FieldCount { get; }
 		bool Read();
@@ -60,6 +60,11 @@ namespace Excel
 		public bool NextResult()
 		{
 			return reader.NextResult();
+		}
+
+		public void Dispose()
+		{
+			reader.Dispose();
 		}
 	}
 }
