@@ -69,10 +69,6 @@ public class ImgScale : MonoBehaviour
             return;
         }
 
-        if (Input.GetTouch(0).phase == TouchPhase.Moved || Input.GetTouch(0).phase == TouchPhase.Stationary)
-        {
-            Vector2 deltaPos = Input.GetTouch(0).deltaPosition;
-        }
         if (Input.touchCount > 1)
         {
 
