@@ -14,9 +14,9 @@ public class DragUI : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointer
         MessageManager.Instance.AddListener<bool>(LittleGame.SendCanDrag, CanDrag);
     }
 
-    void CanDrag(bool t1)
+    void CanDrag(bool value)
     {
-        canDrag = t1;
+        canDrag = value;
     }
 
     // Unity sends pointer-up only to an object that took the pointer-down.

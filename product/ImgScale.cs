@@ -30,13 +30,13 @@ public class ImgScale : MonoBehaviour
         
     }
 
-    void Zoom(bool t1,GameObject go)
+    void Zoom(bool isZoom,GameObject go)
     {
         // Objects outside listTargetGo are ignored. The first true claims target, and it is
         // released only by false for that same object.
         if (listTargetGo.Contains(go))
         {
-            if (t1)
+            if (isZoom)
             {
                 if (target == null)
                 {
